@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Finish trigger that switches to a finish-line camera (except in Level3) and completes the level
+/// through GameStat.
+/// </summary>
+public class bank_line : MonoBehaviour {
+
+	public bool flag;
+	public GameObject finishLineCamera;
+	public GameObject rccCamera;
+	GameObject player;
+	public GameObject complete_panel;
+	public bool flag2;
+	public GameStat statScript;
+
+	// Use this for initialization
+	void Start () {
+	
+		// A camera tagged finishlinecamera must exist while still active, because FindWithTag does
+		// not find inactive objects.
+		finishLineCamera = GameObject.FindWithTag ("finishlinecamera");
+		player = GameObject.FindWithTag ("Player");
+
+		finishLineCamera.SetActive (false);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		// flag is never cleared, so complete is scheduled again every frame.
+		if(flag)
+		{
+			Invoke ("show_complete_panel", 1.0f);
+	
+		}
+	}
+
+	void OnTriggerEnter(Collider obj)
+	{
+
+		if(obj.gameObject.tag == "Player")
+		{
+			flag = true;
+			print("Completed");
+			rccCamera.SetActive(false);
+			
+			if (Application.loadedLevelName != "Level3") {
+				finishLineCamera.SetActive(true);
+
+			}
+		}
+	}
+
+	void show_complete_panel()
+	{
+		
+		statScript.complete ();
+	}
+}
