@@ -23,9 +23,10 @@ public class Bank_line3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Once set, flag is never cleared, so each frame schedules another call to complete.
-		if(flag)
+		// flag stays set; flag2 schedules complete once.
+		if(flag && !flag2)
 		{
+			flag2 = true;
 			Invoke ("show_complete_panel", 1.0f);
 		
 		}

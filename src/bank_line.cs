@@ -29,9 +29,10 @@ public class bank_line : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// flag is never cleared, so complete is scheduled again every frame.
-		if(flag)
+		// flag stays set for CompleteTyper; flag2 schedules complete once.
+		if(flag && !flag2)
 		{
+			flag2 = true;
 			Invoke ("show_complete_panel", 1.0f);
 	
 		}

@@ -19,7 +19,7 @@ public class damage_enemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (power.GetComponent<UnityEngine.UI.Image> ().fillAmount == 0) 
+		if (power.GetComponent<UnityEngine.UI.Image> ().fillAmount < 0.1f) 
 		{
 			Invoke ("failed", 1f);
 		}
@@ -29,8 +29,8 @@ public class damage_enemy : MonoBehaviour {
 		if (obj.gameObject.tag == "enemy") 
 		{
 			
-			// Five hits of 0.2 empty the bar; float rounding is absorbed because fillAmount is
-			// clamped at 0.
+			// Five hits of 0.2 empty the bar; float rounding leaves about 3e-8, which Update
+			// counts as empty.
 			power.GetComponent<UnityEngine.UI.Image> ().fillAmount -= 0.2f;
 		}
 	}

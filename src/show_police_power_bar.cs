@@ -25,7 +25,7 @@ public class show_police_power_bar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (police_health.GetComponent<UnityEngine.UI.Image> ().fillAmount == 0) {
+		if (police_health.GetComponent<UnityEngine.UI.Image> ().fillAmount < 0.1f) {
 			
 			destination_building.SetActive (true);
 			police_bar.SetActive (false);
