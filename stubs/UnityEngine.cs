@@ -156,7 +156,8 @@ namespace UnityEngine {
 
 		/// <summary>Runs frames of 1/60 s for the given unscaled seconds.</summary>
 		public static void Run (float seconds) {
-			for (int frame = 0; frame < Math.Round (seconds * 60); frame++) {
+			int frames = (int)Math.Round (seconds * 60);
+			for (int frame = 0; frame < frames; frame++) {
 				Time.time += Time.timeScale / 60f;
 				Input.NextFrame ();
 				List<MonoBehaviour> woken = waking.ToList ();
@@ -171,6 +172,7 @@ namespace UnityEngine {
 					}
 				foreach (MonoBehaviour script in scripts)
 					if (script.started && script.gameObject.activeInHierarchy) Call (script, "Update");
+				// The margin absorbs the float sum of frame times, so a wait of 3/60 s takes 3 frames.
 				foreach (Timer timer in timers.Where (t => t.due <= Time.time + 0.0001f).ToList ())
 					if (timers.Remove (timer)) {
 						if (timer.method != null) Call (timer.owner, timer.method);
