@@ -99,8 +99,10 @@ public class GameStat : MonoBehaviour {
 					Chartboost.cacheInterstitial(CBLocation.Default);
 			}
 
-		// Resets timeScale because it may still be 0 after pausing or completing.
+		// Resets timeScale because it may still be 0 after pausing or completing, and the volume
+		// that pause turned off.
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
 		
 		Application.LoadLevel ("Level Selection");
 	
@@ -126,6 +128,9 @@ public class GameStat : MonoBehaviour {
 			else
 				Chartboost.cacheInterstitial(CBLocation.Default);
 		}
+		// Leaving the pause panel: time and sound run again.
+		Time.timeScale = 1;
+		AudioListener.volume = 1;
 		Application.LoadLevel ("Main Menu");	
 		
 	}

@@ -14,12 +14,16 @@ public class bank_line : MonoBehaviour {
 	public bool flag2;
 	public GameStat statScript;
 
+	void Awake () {
+
+		// A camera tagged finishlinecamera must exist while still active, because FindWithTag does
+		// not find inactive objects. Awake finds it before any Start (setdestinations' too) hides it.
+		finishLineCamera = GameObject.FindWithTag ("finishlinecamera");
+	}
+
 	// Use this for initialization
 	void Start () {
 	
-		// A camera tagged finishlinecamera must exist while still active, because FindWithTag does
-		// not find inactive objects.
-		finishLineCamera = GameObject.FindWithTag ("finishlinecamera");
 		player = GameObject.FindWithTag ("Player");
 
 		finishLineCamera.SetActive (false);

@@ -1,12 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Swaps the timer icon for the bomb sprite and mutes audio for the first second.
+/// Swaps the timer icon for the bomb sprite and mutes audio for the first second, then restores
+/// the volume it had.
 /// </summary>
 public class changetimer : MonoBehaviour {
 
 	public GameObject timer;
 	public Sprite bomb;
+	float volume;
 
 	void Awake()
 	{
@@ -14,6 +16,7 @@ public class changetimer : MonoBehaviour {
 		// Done in Awake so the icon is swapped before any Start runs.
 		timer = GameObject.FindWithTag ("timer");
 		timer.GetComponent<UnityEngine.UI.Image> ().sprite = bomb;
+		volume = AudioListener.volume;
 		AudioListener.volume = 0;
 		Invoke ("onBombSound", 1f);
 	}
@@ -25,6 +28,6 @@ public class changetimer : MonoBehaviour {
 
 	void onBombSound()
 	{
-		AudioListener.volume = 1;
+		AudioListener.volume = volume;
 	}
 }

@@ -31,9 +31,11 @@ public class setdestinations : MonoBehaviour {
 
 		finishLineCam = GameObject.FindWithTag ("finishlinecamera");
 
-		// The finish camera is hidden until bank_line re-enables it.
-		finishLineCam.SetActive (false);
-		print (finishLineCam.name);
+		// The finish camera is hidden until bank_line re-enables it; bank_line may have hidden it already.
+		if (finishLineCam != null) {
+			finishLineCam.SetActive (false);
+			print (finishLineCam.name);
+		}
 
 		// Finds the pick point by its exact name, with a space, overriding the inspector value.
 		pick_point = GameObject.Find ("pick point");

@@ -316,14 +316,15 @@ public class Jobs {
 	[Fact]
 	public void J16_RestartHomeAndNextTakeTurnsWithTheAds () {
 		Application.LoadLevel ("Level1");
-		Stat ();
-		Time.timeScale = 0;
+		Stat ().pause ();
 		Assert.Equal ("Advertisement.Show\n", Printed (stat.restart));
 		Assert.Equal ("Level Selection", Application.loadedLevelName);
-		Assert.Equal (1, Time.timeScale);
+		Assert.True (Time.timeScale == 1 && AudioListener.volume == 1);
 		Application.LoadLevel ("Level1");
-		Assert.Equal ("AdmobAds.ShowInterstitial\n", Printed (Stat ().pause_home));
+		Stat ().pause ();
+		Assert.Equal ("AdmobAds.ShowInterstitial\n", Printed (stat.pause_home));
 		Assert.Equal ("Main Menu", Application.loadedLevelName);
+		Assert.True (Time.timeScale == 1 && AudioListener.volume == 1);
 		Application.LoadLevel ("Level1");
 		Assert.Equal ("Advertisement.Show\n", Printed (Stat ().next));
 		Assert.Equal ("Level Selection", Application.loadedLevelName);
@@ -441,6 +442,23 @@ public class Jobs {
 		}
 		Frame ();
 		Assert.True (stat.failed_panel.activeSelf);
+
+		// With bank_line in the level too, whichever Start runs first, the finish camera is hidden
+		// until the finish.
+		foreach (bool lineFirst in new[] { true, false }) {
+			Application.LoadLevel ("Level9");
+			finishCamera = Make ("FinishLineCamera", "finishlinecamera");
+			bank_line line = lineFirst ? Make<bank_line> ("finish line") : null;
+			car = Make<setdestinations> ("car", "Player");
+			car.destination2 = Make ("destination2");
+			car.power = Make<Image> ("power").gameObject;
+			line = line ?? Make<bank_line> ("finish line");
+			line.rccCamera = Make ("RCCCamera");
+			Frame ();
+			Assert.False (finishCamera.activeSelf);
+			line.gameObject.SendMessage ("OnTriggerEnter", car.gameObject.AddComponent<Collider> ());
+			Assert.True (finishCamera.activeSelf);
+		}
 	}
 
 	[Fact]
