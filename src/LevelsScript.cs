@@ -13,7 +13,7 @@ public class LevelsScript : MonoBehaviour {
 	public GameObject[] LockedLevels;
 	public GameObject[] objective_panel_array;
 	public GameObject start_button;
-	int a;
+	int level;
 	int prev;
 	public GameObject loading_panel;
 	public static int adsCounter=0;
@@ -57,10 +57,10 @@ public class LevelsScript : MonoBehaviour {
 		// build the scene name.
 		name = EventSystem.current.currentSelectedGameObject.name;
 		print (name);
-		a = int.Parse (name);
+		level = int.Parse (name);
 
-		prev = a - 1;
-		objective_panel_array [a-1].SetActive (true);
+		prev = level - 1;
+		objective_panel_array [level-1].SetActive (true);
 		start_button.GetComponent<Button> ().interactable = true;
 	
 	}
