@@ -6,7 +6,7 @@ using UnityEngine;
 public class OneHitLoss : MonoBehaviour {
 
 	public GameStat StatScript;
-	int i;
+	int collisions;
 	// Use this for initialization
 	void Start () {
 		
@@ -20,12 +20,12 @@ public class OneHitLoss : MonoBehaviour {
 	void OnCollisionEnter(Collision obj)
 	{
 
-		i = i + 1;
-		if(i == 1)
+		collisions = collisions + 1;
+		if(collisions == 1)
 		{
 			print("Only One collision Left");
 		}
-		if (i == 2) {
+		if (collisions == 2) {
 			
 			StatScript.failed ();
 		}
