@@ -38,11 +38,11 @@ public class pick_point_3 : MonoBehaviour {
 		}
 	}
 
-	void OnTriggerEnter(Collider obj)
+	void OnTriggerEnter(Collider other)
 	{
 	// The pick point is disabled so it cannot fire again.
-	if (obj.gameObject.tag == "pick_point") {
-			obj.gameObject.SetActive(false);
+	if (other.gameObject.tag == "pick_point") {
+			other.gameObject.SetActive(false);
 			i = 1;
 		}
 
